@@ -19,7 +19,7 @@ public static class Program {
 		m.Start();
 
 		string line = "";
-		while (line != null && !Application.hasQuit) {
+		while (line != null) {
 			string[] word = line.Split(' ');
 			Input.key = word[0] == "escape" ? KeyCode.Escape : KeyCode.None;
 			Input.click = word[0] == "click";
@@ -29,7 +29,7 @@ public static class Program {
 			}
 			m.Update();
 			m.OnGUI();
-			line = input.ReadLine();
+			line = Application.hasQuit ? null : input.ReadLine();
 		}
 	}
 }

@@ -9,8 +9,10 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class MenuTests {
-	// Runs the example's frames on the given input, both flags on, and gives back what was printed.
-	static string[] Run(string input) {
+	static StringReader input;
+
+	// Runs the example's frames on the given text, both flags on, and gives back what was printed.
+	static string[] Run(string text) {
 		menu.isQuit = false;
 		menu.isPlay = false;
 		Application.hasQuit = false;
@@ -18,7 +20,7 @@ public class MenuTests {
 		PlayerPrefs.SetString("SoundOn", "True");
 		var output = new StringWriter();
 		Console.SetOut(output);
-		Program.Run(new StringReader(input));
+		Program.Run(input = new StringReader(text));
 		return output.ToString().Split(Environment.NewLine);
 	}
 
@@ -107,5 +109,6 @@ public class MenuTests {
 		Assert.Equal(6, Count(run, "GUI.DrawTexture texQuit"));
 		InOrder(run, "GUI.Button no pressed", "GUI.Button exit pressed", "Application.Quit");
 		Assert.Equal(2, run.Count(l => l.Contains(" pressed ")));
+		Assert.Equal("click 700 360", input.ReadLine());
 	}
 }
